@@ -151,6 +151,7 @@ public static class Scenes {
 		manager.Group4 = groups[3];
 		GameObject dice = Clickable("Dice", centre.x, centre.y, -1, null, 0.5f);
 		dice.tag = "Dice";
+		manager.RollingDice = dice.transform;
 		dice.AddComponent<Dice>().diceNumList = Sprites("dice1", "dice2", "dice3", "dice4", "dice5", "dice6");
 		Shown("DiceBGTurn", centre.x, centre.y, 1).AddComponent<DiceBGTurn>().diceBGTurnSprite = Sprites("turn_none", "turn_blue", "turn_yellow", "turn_green", "turn_red");
 

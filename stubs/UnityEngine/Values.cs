@@ -81,12 +81,12 @@ namespace UnityEngine {
 
 	// 60 frames a second; time and deltaTime follow timeScale.
 	public static class Time {
-		public const float frameTime = 1f / 60;
+		internal const float frameTime = 1f / 60;
 		internal static double now;
 		public static float timeScale = 1;
 		public static float deltaTime { get { return frameTime * timeScale; } }
 		public static float time { get { return (float)now; } }
-		public static double realtime;
+		internal static double realtime;
 		internal static void Advance() {
 			now += deltaTime;
 			realtime += frameTime;
