@@ -37,26 +37,28 @@ namespace UnityEngine {
 		}
 
 		// Each control fills its area, taken through the matrix to the screen.
-		internal static Rect Draw(string kind, Rect area, string text) {
+		internal static Rect ToScreen(Rect area) {
 			Vector3 from = matrix.MultiplyPoint(new Vector3(area.x, area.y, 0));
 			Vector3 to = matrix.MultiplyPoint(new Vector3(area.x + area.width, area.y + area.height, 0));
-			Rect r = new Rect(from.x, from.y, to.x - from.x, to.y - from.y);
+			return new Rect(from.x, from.y, to.x - from.x, to.y - from.y);
+		}
+
+		internal static void Keep(string kind, Rect r, string text) {
 			string line = kind + " " + r + " " + text;
-			if (kind != null && !controls.Contains(line)) {
+			if (!controls.Contains(line)) {
 				controls.Add(line);
 			}
-			return r;
 		}
 
 		internal static string TextField(Rect area, string text, int maxLength) {
-			Rect r = Draw(null, area, text);
+			Rect r = ToScreen(area);
 			if (Input.GetMouseButtonDown(0) && r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))) {
 				focus = r;
 			}
 			if (typed != null && focus.Equals(r)) {
 				text = typed.Length > maxLength ? typed.Substring(0, maxLength) : typed;
 			}
-			Draw("textfield", area, text);
+			Keep("textfield", r, text);
 			return text;
 		}
 	}
@@ -65,7 +67,7 @@ namespace UnityEngine {
 		static Rect area;
 		public static void BeginArea(Rect screenRect) { area = screenRect; }
 		public static void EndArea() { }
-		public static void Box(string text) { GUI.Draw("box", area, text); }
+		public static void Box(string text) { GUI.Keep("box", GUI.ToScreen(area), text); }
 		public static string TextField(string text, int maxLength) { return GUI.TextField(area, text, maxLength); }
 	}
 }
