@@ -28,8 +28,8 @@ static class Play {
 	public static string Sprite(string name) { return Find(name).GetComponent<SpriteRenderer>().sprite.name; }
 
 	// clicks: how many times each colour, then its style button, is clicked (blue, yellow, green, red).
-	public static void NewGame(int[] types, int[] styles = null, string prefs = "") {
-		Start(prefs);
+	public static void NewGame(int[] types, int[] styles = null, string prefs = "", bool android = false) {
+		Start(prefs, android);
 		Do("click Button_newgame", "wait 0.4");
 		string[] colours = { "blue", "yellow", "green", "red" }, buttons = { "AI_Blue", "AI_Yellow", "AI_Green", "AI_Red" };
 		for (int i = 0; i < 4; i++) {
@@ -45,6 +45,17 @@ static class Play {
 
 	public const int Human = 0, CPU = 1, Offline = 2;
 
+	// Blue and yellow play, green and red are Offline.
+	public static void TwoHumans(string prefs = "") {
+		NewGame(new[] { Human, Human, Offline, Offline }, null, prefs);
+	}
+
+	public static void WaitMove() {
+		do {
+			Do("wait 0.1");
+		} while (GameManager.isMoving);
+	}
+
 	public static void Roll(int number) { Do("hold " + number, "click Dice", "release " + number); }
 
 	// Each roll is set, then the horse is clicked and its walk waited out.
@@ -52,9 +63,7 @@ static class Play {
 		foreach (int number in rolls) {
 			Roll(number);
 			Do("click " + horse);
-			while (GameManager.isMoving) {
-				Do("wait 0.1");
-			}
+			WaitMove();
 		}
 	}
 

@@ -4,10 +4,6 @@ using Xunit;
 using static Play;
 
 public class PlayingTests {
-	static void TwoHumans(string prefs = "") {
-		NewGame(new[] { Human, Human, Offline, Offline }, null, prefs);
-	}
-
 	[Fact]
 	public void SetupHidesOfflineGivesTheFirstTurnAndShowsTheNames() {
 		NewGame(new[] { Offline, Human, CPU, Human }, new[] { 0, 0, 3, 0 }, "MusicOn=1\nSoundOn=1\n");
@@ -48,8 +44,7 @@ public class PlayingTests {
 		TwoHumans();
 		Roll(6);
 		Assert.Equal(6, Dice.rolledNum);
-		Start(android: true);
-		Do("click Button_newgame", "wait 0.4", "click green", "click green", "click red", "click red", "click Button_Play", "wait 0.4");
+		NewGame(new[] { Human, Human, Offline, Offline }, android: true);
 		Roll(6);
 		Assert.Equal(0, Dice.rolledNum);
 		Assert.StartsWith("dice", Sprite("Dice"));

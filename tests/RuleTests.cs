@@ -3,16 +3,6 @@ using static Play;
 
 // The rules the playing jobs rest on, played with set rolls between blue and yellow.
 public class RuleTests {
-	static void TwoHumans() {
-		NewGame(new[] { Human, Human, Offline, Offline });
-	}
-
-	static void WaitMove() {
-		do {
-			Do("wait 0.1");
-		} while (GameManager.isMoving);
-	}
-
 	[Fact]
 	public void TrackMovesLeaveOnOneOrSixAndNeitherPassNorLandOnAnOwnHorse() {
 		TwoHumans();
