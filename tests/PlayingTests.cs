@@ -77,7 +77,7 @@ public class PlayingTests {
 
 	[Fact]
 	public void FourCPUStylesPlayToTheEndWithMedalsInOrder() {
-		NewGame(new[] { CPU, CPU, CPU, CPU }, new[] { 0, 1, 2, 3 });
+		NewGame(new[] { CPU, CPU, CPU, CPU }, new[] { 0, 1, 2, 3 }, "MusicOn=0\n");
 		UnityEngine.Random.seed = 7;
 		List<string> medals = new List<string>();
 		for (int second = 0; Time.timeScale != 0 && second < 3000; second++) {
@@ -118,6 +118,8 @@ public class PlayingTests {
 		Do("click 200 5");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Null(Find("MenuBoard"));
+		Do("key escape", "click Menu", "click 200 5", "wait 0.5");
+		Assert.Equal(1, Time.timeScale);
 		Do("key escape", "click Button_help");
 		foreach (string screen in new[] { "help1", "help2", "help3", "help4", "help1" }) {
 			Do("click Next");

@@ -13,6 +13,9 @@ public class StartScreenTests {
 		Start("MusicOn=0\nSoundOn=0\n");
 		Assert.DoesNotContain("music track", Out);
 		Assert.Equal("music_off", Sprite("music_on"));
+		Start();
+		Assert.Contains("music track", Out);
+		Assert.True(SoundEffectsHelper.Instance.isSoundOn);
 	}
 
 	[Fact]
@@ -58,7 +61,7 @@ public class StartScreenTests {
 
 	[Fact]
 	public void SwitchesTurnMusicAndSoundOnAndAreRemembered() {
-		Start();
+		Start("MusicOn=0\nSoundOn=0\n");
 		Do("click music_on", "click sound_on");
 		Assert.Contains("music track", Out);
 		Assert.True(SoundEffectsHelper.Instance.isSoundOn);
@@ -92,13 +95,14 @@ public class StartScreenTests {
 	}
 
 	[Fact]
-	public void CameraAspectIsSetOnlyForASquareishScreen() {
+	public void CameraAspectIsLeftForAScreenOfAnotherRatio() {
 		Start();
 		Assert.Equal(400f / 683, Camera.main.aspect, 4);
-		Screen.width = Screen.height = 600;
+		Screen.width = 1920;
+		Screen.height = 1080;
 		try {
 			Start();
-			Assert.Equal(0.5625f, Camera.main.aspect);
+			Assert.Equal(1920f / 1080, Camera.main.aspect, 4);
 		} finally {
 			Screen.width = 400;
 			Screen.height = 683;

@@ -9,7 +9,10 @@ public class AdMobController : MonoBehaviour
 	
 	void Awake ()
 	{
-		s_Controller = this;
-		jo = new AndroidJavaObject("com.example.dfp.dfp");
+		if(Application.platform == RuntimePlatform.Android)
+		{
+			s_Controller = this;
+			jo = new AndroidJavaObject("com.example.dfp.dfp");
+		}
 	}
 }

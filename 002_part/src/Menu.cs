@@ -77,6 +77,7 @@ public class Menu : MonoBehaviour {
 			Time.timeScale=0;
 			displayMenu=true;
 			border.gameObject.SetActive(true);
+			wasOpenMenu = true;
 			}
 	}
 

@@ -15,14 +15,14 @@ public class ToogleSoundMusic : MonoBehaviour {
 	void Awake () {
 	}
 	void Start () {
-		if(PlayerPrefs.GetInt("MusicOn")==1){
+		if(PlayerPrefs.GetInt("MusicOn",1)==1){
 			isMusicOn = true;
 		}
 		else {
 			isMusicOn = false;
 		}
 		
-		if(PlayerPrefs.GetInt("SoundOn")==1){
+		if(PlayerPrefs.GetInt("SoundOn",1)==1){
 			isSoundOn = true;
 			SoundEffectsHelper.Instance.isSoundOn = true;
 		}
@@ -35,8 +35,8 @@ public class ToogleSoundMusic : MonoBehaviour {
 			PlayMusic();
 		}
 		
-		musicButton.GetComponent<SpriteRenderer> ().sprite = musicSprite [PlayerPrefs.GetInt("MusicOn")];
-		soundButton.GetComponent<SpriteRenderer> ().sprite = soundSprite [PlayerPrefs.GetInt("SoundOn")];
+		musicButton.GetComponent<SpriteRenderer> ().sprite = musicSprite [PlayerPrefs.GetInt("MusicOn",1)];
+		soundButton.GetComponent<SpriteRenderer> ().sprite = soundSprite [PlayerPrefs.GetInt("SoundOn",1)];
 	}
 	
 	// Update is called once per frame

@@ -58,9 +58,9 @@ namespace UnityEngine {
 
 		public static void Reload() { values = null; }
 
-		public static int GetInt(string key) {
+		public static int GetInt(string key, int defaultValue = 0) {
 			int value;
-			return Values().TryGetValue(key, out value) ? value : 0;
+			return Values().TryGetValue(key, out value) ? value : defaultValue;
 		}
 
 		public static void SetInt(string key, int value) {
