@@ -187,15 +187,15 @@ public class GameManager : MonoBehaviour {
 	}
 
 	internal static int StepNumControl(int num){
-		int rerum = num%56;
-		if (rerum == 0) {rerum = 56;}
-		return rerum;
+		int step = num%56;
+		if (step == 0) {step = 56;}
+		return step;
 	}
 
 	internal static int GroupNumControl(int num){
-		int rerum = num%4;
-		if (rerum == 0){rerum = 4;}
-		return rerum;
+		int group = num%4;
+		if (group == 0){group = 4;}
+		return group;
 	}
 	
 	internal static void OpenTurnGroupAnimate(bool openTurnAnimate){
