@@ -14,10 +14,10 @@ public class Dice : MonoBehaviour {
 	private int diceNum;
 	private bool isRolling;
 	/// <summary>
-	/// Frames left in the current roll; starts at 40 and is reset to Constant.timeDiceRolling after
+	/// Frames left in the current roll; starts at Constant.timeDiceRolling and is reset to it after
 	/// each roll.
 	/// </summary>
-	private int timer = 40;
+	private int timer = Constant.timeDiceRolling;
 	
 	public Sprite[] diceNumList = new Sprite[6];
 

@@ -175,13 +175,13 @@ public class GameManager : MonoBehaviour {
 	internal static int BeginStepOfGroup(int horseGroup){
 		switch (horseGroup) {
 		case 1:
-			return 1;
+			return Constant.group_1_Begin;
 		case 2:
-			return 15;
+			return Constant.group_2_Begin;
 		case 3:
-			return 29;
+			return Constant.group_3_Begin;
 		case 4:
-			return 43;
+			return Constant.group_4_Begin;
 		}
 		return 0;
 	}

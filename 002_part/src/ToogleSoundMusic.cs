@@ -82,7 +82,7 @@ public class ToogleSoundMusic : MonoBehaviour {
 	void PlayMusic()
 	{
 		music.GetComponents<AudioSource>()[musicIndex].Stop();
-		musicIndex = Random.Range(0,6);
+		musicIndex = Random.Range(0,Constant.maxMusicFile);
 		music.GetComponents<AudioSource>()[musicIndex].Play();
 	}
 }
