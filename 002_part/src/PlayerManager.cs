@@ -101,7 +101,7 @@ public class PlayerManager : MonoBehaviour {
 					extraToWin = true;
 					strategyIsComplete = false;
 				}
-				else if((int)strategy[strategyIndex] == (int)((HorseMoving)AvailableHorses[j]).NextMovingType){
+				else if(strategy[strategyIndex] == (int)((HorseMoving)AvailableHorses[j]).NextMovingType){
 					if(Random.Range(1, 11) != 1){
 						chosenMovingType = strategy[strategyIndex];
 						strategyIsComplete = false;

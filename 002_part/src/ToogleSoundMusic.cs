@@ -48,12 +48,12 @@ public class ToogleSoundMusic : MonoBehaviour {
 				hit.transform.GetComponent<ButtonEffect>().RunButton();
 				isMusicOn = !isMusicOn;
 				if(isMusicOn == true){
-					musicButton.GetComponent<SpriteRenderer>().sprite = musicSprite[(int)1];
+					musicButton.GetComponent<SpriteRenderer>().sprite = musicSprite[1];
 					PlayMusic();
 					PlayerPrefs.SetInt("MusicOn",1);
 				}
 				else {
-					musicButton.GetComponent<SpriteRenderer>().sprite = musicSprite[(int)0];
+					musicButton.GetComponent<SpriteRenderer>().sprite = musicSprite[0];
 					music.GetComponents<AudioSource>()[musicIndex].Stop();
 					PlayerPrefs.SetInt("MusicOn",0);
 				}
@@ -62,12 +62,12 @@ public class ToogleSoundMusic : MonoBehaviour {
 				hit.transform.GetComponent<ButtonEffect>().RunButton();
 				isSoundOn = !isSoundOn;
 				if(isSoundOn == true){
-					soundButton.GetComponent<SpriteRenderer>().sprite = soundSprite[(int)1];
+					soundButton.GetComponent<SpriteRenderer>().sprite = soundSprite[1];
 					SoundEffectsHelper.Instance.isSoundOn = true;
 					PlayerPrefs.SetInt("SoundOn",1);
 				}
 				else {
-					soundButton.GetComponent<SpriteRenderer>().sprite = soundSprite[(int)0];
+					soundButton.GetComponent<SpriteRenderer>().sprite = soundSprite[0];
 					SoundEffectsHelper.Instance.isSoundOn = false;
 					PlayerPrefs.SetInt("SoundOn",0);
 				}
